@@ -46,6 +46,7 @@ public class ParkingSpot : MonoBehaviour
 				
 				Time.timeScale = 0;
 				car_parked=true;
+				saves.level_comp=true;
 				saves.save_progress();
 			}
 		}		
