@@ -93,7 +93,6 @@ namespace UnityEngine {
 		}
 
 		public void SetActive (bool value) { active = value; }
-		public T AddComponent<T> () where T : Component, new() { return add(new T()); }
 		public T GetComponent<T> () where T : Component { return components.OfType<T>().FirstOrDefault(); }
 		public Component GetComponent (Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
 
