@@ -24,7 +24,8 @@ public class Scene {
 		g.transform.position = new Vector3(2 * named.Count, 0, 10);
 		named[name] = g;
 		foreach (Type t in components) {
-			if (t.GetField("saves") != null) t.GetField("saves").SetValue(g.GetComponent(t), saves);
+			System.Reflection.FieldInfo field = t.GetField("saves");
+			if (field != null) field.SetValue(g.GetComponent(t), saves);
 			if (t.IsSubclassOf(typeof(MonoBehaviour)) && !scripted.Contains(g)) scripted.Add(g);
 		}
 		return g;
