@@ -116,46 +116,46 @@ if (Physics.Raycast(clickRay, out click_hit)) {
 				if (saves.current_lvl == 15)
 				{
 					UI_target = GameObject.Find("more_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "more_btn";
 					
 					UI_target = GameObject.Find("next_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;
+					yourSprite = UI_target.GetComponent<UISprite>();
 					
 					yourSprite.spriteName = "NONE";
 					
 					UI_target = GameObject.Find("select_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "select_level_btn";
 					
 					UI_target = GameObject.Find("level_comp");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "game_complete";
 					
 					UI_target = GameObject.Find("back_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "back";	
 					
 				}
 				else{
 					UI_target = GameObject.Find("more_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "more_btn";
 					
 					UI_target = GameObject.Find("next_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "next_btn";
 					
 					UI_target = GameObject.Find("select_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "select_level_btn";
 					
 					UI_target = GameObject.Find("level_comp");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "level_complete";
 					
 					UI_target = GameObject.Find("back_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "back";	
 				}
 		}
@@ -164,23 +164,23 @@ if (Physics.Raycast(clickRay, out click_hit)) {
 		flight_ui.SetActive(false);
 		
 					UI_target = GameObject.Find("more_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "more_btn";
 					
 					UI_target = GameObject.Find("next_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "NONE";
 					
 					UI_target = GameObject.Find("select_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "select_level_btn";
 					
 					UI_target = GameObject.Find("level_comp");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "failed";
 					
 					UI_target = GameObject.Find("back_s");
-					yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+					yourSprite = UI_target.GetComponent<UISprite>();					
 					yourSprite.spriteName = "back";	
 		
 		}
@@ -189,23 +189,23 @@ if (Physics.Raycast(clickRay, out click_hit)) {
 			//hide the end screen buttons
 		
 			UI_target = GameObject.Find("more_s");
-			yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+			yourSprite = UI_target.GetComponent<UISprite>();					
 			yourSprite.spriteName = "NONE";
 			
 			UI_target = GameObject.Find("next_s");
-			yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+			yourSprite = UI_target.GetComponent<UISprite>();					
 			yourSprite.spriteName = "NONE";
 			
 			UI_target = GameObject.Find("select_s");
-			yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+			yourSprite = UI_target.GetComponent<UISprite>();					
 			yourSprite.spriteName = "NONE";
 			
 			UI_target = GameObject.Find("level_comp");
-			yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+			yourSprite = UI_target.GetComponent<UISprite>();					
 			yourSprite.spriteName = "NONE";
 			
 			UI_target = GameObject.Find("back_s");
-			yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+			yourSprite = UI_target.GetComponent<UISprite>();					
 			yourSprite.spriteName = "NONE";
 			
 		

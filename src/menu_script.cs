@@ -59,11 +59,11 @@ if (saves.game_mode == "high"){
           
             //sets the buttons gfx
 			UI_target = GameObject.Find("high_s");
-			yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+			yourSprite = UI_target.GetComponent<UISprite>();					
 			yourSprite.spriteName = "higscore_btn2";
 			
 			UI_target = GameObject.Find("relax_s");
-			yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;
+			yourSprite = UI_target.GetComponent<UISprite>();
 			
 			yourSprite.spriteName = "relaxed_btn";
 			
@@ -73,11 +73,11 @@ if (saves.game_mode == "high"){
 			
 			//sets the buttons gfx
 			UI_target = GameObject.Find("high_s");
-			yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;					
+			yourSprite = UI_target.GetComponent<UISprite>();					
 			yourSprite.spriteName = "higscore_btn";
 			
 			UI_target = GameObject.Find("relax_s");
-			yourSprite = UI_target.GetComponent(typeof(UISprite)) as UISprite;
+			yourSprite = UI_target.GetComponent<UISprite>();
 			
 			yourSprite.spriteName = "relaxed_btn2";
 			
