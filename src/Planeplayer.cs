@@ -84,7 +84,7 @@ public class Planeplayer : MonoBehaviour {
 			//obtain direciton to next point
 			Vector3 dir_vec = target.transform.position - transform.position; 
 		
-			Quaternion newRotation = Quaternion.LookRotation(new Vector3(dir_vec.x,dir_vec.y,dir_vec.z));
+			Quaternion newRotation = Quaternion.LookRotation(dir_vec);
 			
 			// With Speed 5 at 60 fps, each frame turns about 0.008 of the remaining angle.
 			transform.rotation = Quaternion.Lerp(transform.rotation, newRotation,Time.deltaTime *Speed/10 );

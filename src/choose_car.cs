@@ -8,8 +8,8 @@ public Save_score saves;
 	void Start () {
 	
 		// Find returns null for a missing or inactive object.
-		GameObject fui = GameObject.Find("UI flight"); 
-		fui.SetActive(false);
+		GameObject flight_ui = GameObject.Find("UI flight"); 
+		flight_ui.SetActive(false);
 	}
 	
 	// Update is called once per frame
