@@ -36,8 +36,8 @@ public class point_script : MonoBehaviour {
             {
                 saves.explode = false;
 
-                // Finds the previous letter's word; for example, current_letter 3 finds "w2".
-                GameObject letterObject = GameObject.Find("w" + (saves.current_letter-1).ToString());
+                // Finds the previous waypoint; for example, current_letter 3 finds "w2".
+                GameObject letterObject = GameObject.Find("w" + (saves.current_letter-1));
                 Debug.Log(letterObject.transform.name);
                 Destroy(letterObject);
             }
